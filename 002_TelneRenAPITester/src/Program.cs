@@ -9,7 +9,7 @@ using TelneRen.API.Common.Data;
 using TelneRen.API.Common.Data.EMR;
 using TelneRen.API.Common.Requests;
 using JalneTix;
-using TelneRenAPITester.TelneRenApiService;
+using JalneTix.TelneRenApiService;
 
 namespace TelneRenAPITester
 {
@@ -170,7 +170,7 @@ namespace TelneRenAPITester
             postData.practiceToken = testPracticeToken;
             // The call may return a validation response even when hasError is set, so the response
             // is printed separately from the error check.
-            var response = apiCaller.postPatientCredentials(postData, EmrCredentialTypes.Token);
+            var response = apiCaller.postPatientCredentials(postData, EmrCredentialTypes.PracticeToken);
             if (apiCaller.hasError)
             {
                 Console.WriteLine("PostPatientTokenInfo executed with error. Code:{0}-{1}. Transaction:{2}", apiCaller.apiResponse.result.value, apiCaller.apiResponse.result.description, apiCaller.apiResponse.transactionId);
@@ -203,7 +203,7 @@ namespace TelneRenAPITester
                 address = null,
             };
             postData.practiceToken = testPracticeToken;
-            var response = apiCaller.postPatientCredentials(postData, EmrCredentialTypes.Token);
+            var response = apiCaller.postPatientCredentials(postData, EmrCredentialTypes.PracticeToken);
             if (apiCaller.hasError)
             {
                 Console.WriteLine("PostPatientTokenInfo executed with error. Code:{0}-{1}. Transaction:{2}", apiCaller.apiResponse.result.value, apiCaller.apiResponse.result.description, apiCaller.apiResponse.transactionId);
@@ -238,7 +238,7 @@ namespace TelneRenAPITester
             };
             postData.portalLoginName = testPortalLoginName;
             postData.portalPassword = testPortalPassword;
-            var response = apiCaller.postPatientCredentials(postData, EmrCredentialTypes.Login);
+            var response = apiCaller.postPatientCredentials(postData, EmrCredentialTypes.PortalCredentials);
             if (apiCaller.hasError)
             {
                 Console.WriteLine("PostPatientLoginInfo executed with error. Code:{0}-{1}. Transaction:{2}", apiCaller.apiResponse.result.value, apiCaller.apiResponse.result.description, apiCaller.apiResponse.transactionId);
@@ -489,8 +489,8 @@ namespace TelneRenAPITester
             postData.educationalDocuments.Add(document4);
             var document5 = new EvleviaEducationalDocument()
             {
-                documentType = EmrEducationDocumentTypes.EducatioalArticle,
-                formatType = EmrDocumentFormats.URL,
+                documentType = EmrEducationDocumentTypes.EducationDocument,
+                formatType = EmrDocumentFormats.Url,
                 documentId = Guid.NewGuid().ToString(),
                 documentName = "Watch this out!",
                 fileContent = "https://www.youtube.com/watch?v=AHlddbeKYVg",
@@ -498,8 +498,8 @@ namespace TelneRenAPITester
             postData.educationalDocuments.Add(document5);
             var document6 = new EvleviaEducationalDocument()
             {
-                documentType = EmrEducationDocumentTypes.EducatioalArticle,
-                formatType = EmrDocumentFormats.Text,
+                documentType = EmrEducationDocumentTypes.EducationDocument,
+                formatType = EmrDocumentFormats.TextFile,
                 mimeType = "text/plain",
                 documentId = Guid.NewGuid().ToString(),
                 documentName = "Asking you",
@@ -509,8 +509,8 @@ namespace TelneRenAPITester
             // A shared article is referenced only by its id, with no content sent.
             var article1 = new EvleviaEducationalDocument()
             {
-                documentType = EmrEducationDocumentTypes.EducatioalArticle,
-                formatType = EmrDocumentFormats.SharedArticle,
+                documentType = EmrEducationDocumentTypes.EducationDocument,
+                formatType = EmrDocumentFormats.AtricleId,
                 documentId = testArticleId,
                 documentName = "Article about lenses"
             };
@@ -518,8 +518,8 @@ namespace TelneRenAPITester
             // A known article is referenced by its numeric id with an empty name.
             var article2 = new EvleviaEducationalDocument()
             {
-                documentType = EmrEducationDocumentTypes.EducatioalArticle,
-                formatType = EmrDocumentFormats.KnownArticle,
+                documentType = EmrEducationDocumentTypes.EducationDocument,
+                formatType = EmrDocumentFormats.AAOArticleId,
                 documentId = "5",
                 documentName = ""
             };
@@ -583,8 +583,8 @@ namespace TelneRenAPITester
             postData.sharedDocuments.Add(document5);
             var document6 = new EvleviaEducationalDocument()
             {
-                documentType = EmrEducationDocumentTypes.EducatioalArticle,
-                formatType = EmrDocumentFormats.URL,
+                documentType = EmrEducationDocumentTypes.EducationDocument,
+                formatType = EmrDocumentFormats.Url,
                 documentId = Guid.NewGuid().ToString(),
                 documentName = "Watch this out!",
                 fileContent = "https://www.youtube.com/watch?v=AHlddbeKYVg",
@@ -633,7 +633,7 @@ namespace TelneRenAPITester
             var document = new EvleviaChartDocument();
             document.documentId = Guid.NewGuid().ToString();
             document.documentName = "Some patient chart (imitation)";
-            document.formatType = EmrDocumentFormats.Text;
+            document.formatType = EmrDocumentFormats.TextFile;
             // Chart and summary documents send the XML file as plain text; xsltType names the
             // transform the service applies to it.
             document.fileContent = File.ReadAllText("CCDAExample.xml");
@@ -673,7 +673,7 @@ namespace TelneRenAPITester
             var document = new EvleviaClinicalSummaryDocument();
             document.documentId = Guid.NewGuid().ToString();
             document.documentName = "Some patient clinical summary (imitation)";
-            document.formatType = EmrDocumentFormats.Text;
+            document.formatType = EmrDocumentFormats.TextFile;
             document.fileContent = File.ReadAllText("CCDAExample.xml");
             document.xsltType = "IFACDA";
             postData.clinicalSummaryDocument = document;
@@ -784,7 +784,7 @@ namespace TelneRenAPITester
             var attachment1 = new EvleviaAttachment()
             {
                 attachmentId = string.Format("{0}:{1}", message.messageId, DateTime.Now.Millisecond),
-                formatType = EmrDocumentFormats.Text,
+                formatType = EmrDocumentFormats.TextFile,
                 documentId = Guid.NewGuid().ToString(),
                 mimeType = "text/plain",
                 originalFileName = "ReadMe.txt",
@@ -800,7 +800,7 @@ namespace TelneRenAPITester
             var attachment2 = new EvleviaAttachment()
             {
                 attachmentId = string.Format("{0}:{1}", message.messageId, DateTime.Now.Millisecond + 328),
-                formatType = EmrDocumentFormats.PDF,
+                formatType = EmrDocumentFormats.BinaryFile,
                 documentId = Guid.NewGuid().ToString(), 
                 mimeType = "application/pdf",
                 originalFileName = "SBInterface.pdf",

@@ -87,7 +87,8 @@ namespace TelneRen.API.Common.Data.EMR
         SmokingCessation = (int)9,
         PreventativeCare = (int)10,
         BreviumRecall = (int)11, 
-        Enrollment = (int)12
+        Enrollment = (int)12,
+        Appointment = (int)13
     }
 
     /// <summary>
@@ -118,7 +119,8 @@ namespace TelneRen.API.Common.Data.EMR
         Authorized = (int)15,
         Suspended = (int)16,
 
-        Sent = (int)17
+        Sent = (int)17,
+        Registration_Start = (int)18
     }
 
     /// <summary>

@@ -567,10 +567,10 @@ namespace JalneTix
             // request shape.
             switch (credentialsType)
             {
-                case EmrCredentialTypes.EPCS_Login_Info:
+                case EmrCredentialTypes.PortalCredentials:
                     functionName = "PostPatientLoginInfo";
                     break;
-                case EmrCredentialTypes.EPCS_Token_Info:
+                case EmrCredentialTypes.PracticeToken:
                     functionName = "PostPatientTokenInfo";
                     break;
                 // Unknown types fail before any token or network call. apiResponse is not reset

@@ -19,4 +19,13 @@ namespace TelneRen.API.Common.Requests {
         Practice
     }
 
+    /// <summary>
+    /// Time of day for open slots: 1 Morning, 2 Afternoon, 3 All.
+    /// </summary>
+    public enum SELRARIAMorningAfternoonSchedule {
+        Morning = 1,
+        Afternoon = 2,
+        All = 3
+    }
+
 }

@@ -59,20 +59,4 @@ namespace TelneRen.API.Common.Requests
             }
         }
     }
-
-    public enum EVLEVIAGetImagesEntityType
-    {
-        Unknown,
-        Provider,
-        Location,
-        Practice
-    }
-
-    public enum EVLEVIAGetImageResponseMode
-    {
-        Unknown,
-        File,
-        Url,
-        Document
-    }
 }
