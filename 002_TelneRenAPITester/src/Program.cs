@@ -714,7 +714,7 @@ namespace TelneRenAPITester
             }
             else
             {
-                Console.WriteLine("PostPatientEducation:Success");
+                Console.WriteLine("PostMessagesToPatient:Success");
             }
             if (response != null)
             {

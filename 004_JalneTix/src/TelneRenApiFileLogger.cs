@@ -52,7 +52,7 @@ namespace JalneTix
             }                   
         }
         /// <summary>
-        /// Returns the base folder plus a yyyyMMdd subfolder with a trailing backslash, or null
+        /// Returns the base folder plus a yyyyMMdd subfolder with a trailing separator, or null
         /// when no base folder is set or it cannot be created.
         /// </summary>
         protected string getLogFolder()
@@ -62,9 +62,7 @@ namespace JalneTix
             string logFolder = folder;
             try
             {
-                if (!logFolder.EndsWith("\\"))
-                    logFolder += "\\";
-                logFolder = $"{logFolder}{DateTime.Now.ToString( "yyyyMMdd")}";
+                logFolder = Path.Combine(logFolder, DateTime.Now.ToString( "yyyyMMdd"));
                 if (!Directory.Exists(logFolder))
                     Directory.CreateDirectory(logFolder);
             }
@@ -72,7 +70,7 @@ namespace JalneTix
             {
                 return null;
             }
-            return logFolder + "\\";
+            return logFolder + Path.DirectorySeparatorChar;
         }
         protected string getLogFile(string logName)
         {
