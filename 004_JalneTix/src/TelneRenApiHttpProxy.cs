@@ -40,8 +40,7 @@ namespace JalneTix
                 // Functions are posted to "{uri}/{functionName}" as form fields, so uri must not
                 // end with a slash.
                 string apiUrl = $"{uri}/getSecurityToken";
-                // Every value is percent-encoded; a null argument throws inside encodeParameter
-                // and is reported as a "-1" response.
+                // Every value is percent-encoded; a null argument is sent as an empty field.
                 string evleviaData = $"userId={encodeParameter(userId)}&password={encodeParameter(password)}&instanceId={encodeParameter(instanceId)}&outputFormat={encodeParameter(outputFormat)}";
                 byte[] postData = Encoding.UTF8.GetBytes(evleviaData);
                 rawResponse = executeWebRequestPost(apiUrl, postData);
@@ -167,7 +166,7 @@ namespace JalneTix
         }
         protected string encodeParameter(string input)
         {
-            return Uri.EscapeDataString(input);
+            return Uri.EscapeDataString(input ?? "");
         }
     }
 }
