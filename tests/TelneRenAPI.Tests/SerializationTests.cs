@@ -2,7 +2,7 @@ using TelneRen.API.Common;
 using TelneRen.API.Common.Data.EMR;
 using Xunit;
 
-namespace TelneRenAPI.Tests
+namespace TelneRen.API.Tests
 {
     public class SerializationTests
     {
