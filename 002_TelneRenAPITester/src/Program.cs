@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlTypes;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -425,8 +426,8 @@ namespace TelneRenAPITester
                     FacilityId = "office1",
                     Status = "S",
                     Notes = "Just time to follow up appointment",
-                    ApptStart = DateTime.Now.Date.AddDays(7).ToString("MM/dd/yyyy") + " 10:15",
-                    ApptStop = DateTime.Now.Date.AddDays(7).ToString("MM/dd/yyyy") + " 10:30",
+                    ApptStart = DateTime.Now.Date.AddDays(7).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + " 10:15",
+                    ApptStop = DateTime.Now.Date.AddDays(7).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + " 10:30",
                 };
             var appt2 = new EvleviaAppointmentBase
                 {
@@ -437,8 +438,8 @@ namespace TelneRenAPITester
                     FacilityId = "office1",
                     Status = "S",
                     Notes = "Just time to follow up appointment",
-                    ApptStart = DateTime.Now.Date.AddDays(10).ToString("MM/dd/yyyy") + " 11:15",
-                    ApptStop = DateTime.Now.Date.AddDays(10).ToString("MM/dd/yyyy") + " 11:30",
+                    ApptStart = DateTime.Now.Date.AddDays(10).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + " 11:15",
+                    ApptStop = DateTime.Now.Date.AddDays(10).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + " 11:30",
                 };
 
             postData.appointments.Add(appt1);

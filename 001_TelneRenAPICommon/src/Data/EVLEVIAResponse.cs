@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace TelneRen.API.Common.Data {
     /// <summary>
@@ -38,7 +39,7 @@ namespace TelneRen.API.Common.Data {
             protocolVersion = "2.1";
             // Local server time in a fixed format; for example, 3 PM on 5 March 2020 becomes
             // 03/05/2020 15:00:00.
-            serverLocalTime = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
+            serverLocalTime = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
             encryption ="";
         }
     }
