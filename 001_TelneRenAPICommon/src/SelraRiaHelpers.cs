@@ -146,11 +146,13 @@ namespace TelneRen.API.Common
         {
             string kind = defaulMime;
             string extension = ((fnn.IndexOf(".") == -1) ? "." + fnn.Trim() : System.IO.Path.GetExtension(fnn)).ToLower();
-            RegistryKey key = Registry.ClassesRoot.OpenSubKey(extension);
-            if (key != null)
+            using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(extension))
             {
-                object contentType = key.GetValue("Content Type");
-                kind = (contentType != null) ? contentType.ToString() : defaulMime;
+                if (key != null)
+                {
+                    object contentType = key.GetValue("Content Type");
+                    kind = (contentType != null) ? contentType.ToString() : defaulMime;
+                }
             }
             return kind;
         }
