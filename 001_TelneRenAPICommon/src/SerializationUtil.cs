@@ -50,6 +50,7 @@ namespace TelneRen.API.Common
         {
             var js = new JavaScriptSerializer();
             js.MaxJsonLength = int.MaxValue - 1;
+            if (!keepNulls) js.RegisterConverters(new[] { new NullPropertiesConverter() });
             return js.Serialize(obj);
         }
 
@@ -78,21 +79,21 @@ namespace TelneRen.API.Common
         public static bool isJsonString(this string input)
         {
             if (string.IsNullOrEmpty(input)) return false;
-            if (input.StartsWith(" ")) input = input.Trim();
+            if (char.IsWhiteSpace(input[0])) input = input.Trim();
             return ((input.StartsWith("{")) || (input.StartsWith("[")));
         }
 
         public static bool isXmlString(this string input)
         {
             if (string.IsNullOrEmpty(input)) return false;
-            if (input.StartsWith(" ")) input = input.Trim();
+            if (char.IsWhiteSpace(input[0])) input = input.Trim();
             return ((input.StartsWith("<")));
         }
 
         public static bool isEscapedXmlString(this string input)
         {
             if (string.IsNullOrEmpty(input)) return false;
-            if (input.StartsWith(" ")) input = input.Trim();
+            if (char.IsWhiteSpace(input[0])) input = input.Trim();
             return ((input.StartsWith("&lt;")));
         }
 
@@ -105,7 +106,7 @@ namespace TelneRen.API.Common
         }
     }
 
-    // this section (NullPropertiesConverter and SerializationExtensions.apiGenerateJsonList) support the ability to serialize to
+    // this section (NullPropertiesConverter, SerializationExtensions.apiGenerateJson and apiGenerateJsonList) support the ability to serialize to
     // JSON excluding null values:
     // https://stackoverflow.com/questions/2468176/remove-null-properties-from-json
 
@@ -117,6 +118,7 @@ namespace TelneRen.API.Common
             {
                 Type type = typeof(ISBASeriazable);
                 var ret = AppDomain.CurrentDomain.GetAssemblies()
+                        .Where(a => !a.IsDynamic)
                         .SelectMany(s => s.GetTypes())
                         .Where(p => type.IsAssignableFrom(p)).ToList();
                 return new System.Collections.ObjectModel.ReadOnlyCollection<Type>(ret);

@@ -7,10 +7,6 @@ using TelneRen.API.Common.Data.EMR;
 using TelneRen.API.Common.Requests;
 using Xunit;
 
-// NullPropertiesConverter reads the types of every loaded assembly, which throws while XmlSerializer
-// is still emitting one on another thread: the tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace TelneRen.API.Tests
 {
     /// <summary>
@@ -32,6 +28,9 @@ namespace TelneRen.API.Tests
         public void jsonListsCanLeaveNullsOutAndFormatsAreTold()
         {
             var locations = new List<EvleviaLocation> { new EvleviaLocation { facilityId = "office1" } };
+            // as XmlSerializer leaves its assembly while it emits it on another thread
+            AppDomain.CurrentDomain.DefineDynamicAssembly(new System.Reflection.AssemblyName("Unfinished"), System.Reflection.Emit.AssemblyBuilderAccess.Run)
+                .DefineDynamicModule("Unfinished").DefineType("Unfinished.Writer");
             Assert.Equal("[{\"facilityId\":\"office1\"}]", locations.apiGenerateJsonList(false));
             Assert.Contains("\"name\":null", locations.apiGenerateJsonList());
             Assert.Equal(SELRARIAStringFormat.Json, " [1]".intputStringFormat());
