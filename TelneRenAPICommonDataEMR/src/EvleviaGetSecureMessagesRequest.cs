@@ -38,7 +38,7 @@ namespace TelneRen.API.Common.Data.EMR
         {
             get
             {
-                return (SecureMessageTypes)(Enum.IsDefined(typeof(SecureMessageTypes), messageTypeId) ? messageTypeId : (int)SecureMessageTypes.NotSpecified);
+                return Enum.IsDefined(typeof(SecureMessageTypes), messageTypeId) ? (SecureMessageTypes)messageTypeId : SecureMessageTypes.NotSpecified;
             }
 
             set { messageTypeId = (int)value; }

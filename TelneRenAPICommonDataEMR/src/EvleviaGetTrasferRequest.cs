@@ -71,7 +71,7 @@ namespace TelneRen.API.Common.Data.EMR
             {
                 // Ids that are not defined in SecureMessageTypes read back as NotSpecified, which
                 // is 0, rather than Unknown.
-                return (SecureMessageTypes)(Enum.IsDefined(typeof(SecureMessageTypes), messageTypeId) ? messageTypeId : (int)SecureMessageTypes.NotSpecified);
+                return Enum.IsDefined(typeof(SecureMessageTypes), messageTypeId) ? (SecureMessageTypes)messageTypeId : SecureMessageTypes.NotSpecified;
             }
 
             set { messageTypeId = (int)value; }

@@ -5,13 +5,13 @@ namespace TelneRen.API.Common.Data.EMR
     /// </summary>
     public enum EmrPatientValidationCodes
     {
-        InvalidOrEmptyPatientId = (int)500,
-        EmptyNames = (int)501,
-        InvalidOrEmptyBD = (int)502,
-        MoreThanOnePatientFound = (int)503,
-        GeneralExeption = (int)504,
-        PatientAlreadyHasAccount = (int)505,
-        InvalidId = (int)506
+        InvalidOrEmptyPatientId = 500,
+        EmptyNames = 501,
+        InvalidOrEmptyBD = 502,
+        MoreThanOnePatientFound = 503,
+        GeneralExeption = 504,
+        PatientAlreadyHasAccount = 505,
+        InvalidId = 506
     }
 
     /// <summary>
@@ -41,13 +41,13 @@ namespace TelneRen.API.Common.Data.EMR
     /// </summary>
     public enum EmrSecureMessageValidationCodes
     {
-        ForwardingAccountNotFound = (int)200,
-        DuplicateMessageID = (int)201,
-        AttachmentsNotSupported = (int)202,
-        ContentIsNotBase64 = (int)203,
-        UnsupportedFileType = (int)204,
-        AttachmentGeneralError = (int)205,
-        SsmGeneralError = (int)206
+        ForwardingAccountNotFound = 200,
+        DuplicateMessageID = 201,
+        AttachmentsNotSupported = 202,
+        ContentIsNotBase64 = 203,
+        UnsupportedFileType = 204,
+        AttachmentGeneralError = 205,
+        SsmGeneralError = 206
     }
 
     /// <summary>
@@ -55,17 +55,17 @@ namespace TelneRen.API.Common.Data.EMR
     /// </summary>
     public enum EmrDocumentValidationCodes
     {
-        UnknownDocumentType = (int)100,
-        EmptyDocumentBody = (int)101,
-        ArticleIdIsEmpty = (int)102,
-        RequestedArticleNotFound = (int)103,
-        UnsupportedUrlSchema = (int)104,
-        UnknownDocumentFormat = (int)105,
-        UnknownContentType = (int)106,
-        UnsupportedMimeOrExtension = (int)107,
-        ArticleDocumentIsNotAllowed = (int)108,
-        DocumentsLimitExceeded = (int)109,
-        AAOArticleIncorrecId = (int)110
+        UnknownDocumentType = 100,
+        EmptyDocumentBody = 101,
+        ArticleIdIsEmpty = 102,
+        RequestedArticleNotFound = 103,
+        UnsupportedUrlSchema = 104,
+        UnknownDocumentFormat = 105,
+        UnknownContentType = 106,
+        UnsupportedMimeOrExtension = 107,
+        ArticleDocumentIsNotAllowed = 108,
+        DocumentsLimitExceeded = 109,
+        AAOArticleIncorrecId = 110
     }
 
     /// <summary>
@@ -74,21 +74,21 @@ namespace TelneRen.API.Common.Data.EMR
     /// </summary>
     public enum EmrTrackingEntities
     {
-        Unknown = (int)-1,
-        All = (int)0,
-        PatientChart = (int)1,
-        ClinicalSummary = (int)2,
-        EducationDelivery = (int)3,
-        SecureMessage = (int)4,
-        Patient = (int)5,
-        AuthorizedUser = (int)6,
-        Recall = (int)7,
-        SummaryOfCare = (int)8,
-        SmokingCessation = (int)9,
-        PreventativeCare = (int)10,
-        BreviumRecall = (int)11, 
-        Enrollment = (int)12,
-        Appointment = (int)13
+        Unknown = -1,
+        All = 0,
+        PatientChart = 1,
+        ClinicalSummary = 2,
+        EducationDelivery = 3,
+        SecureMessage = 4,
+        Patient = 5,
+        AuthorizedUser = 6,
+        Recall = 7,
+        SummaryOfCare = 8,
+        SmokingCessation = 9,
+        PreventativeCare = 10,
+        BreviumRecall = 11, 
+        Enrollment = 12,
+        Appointment = 13
     }
 
     /// <summary>
@@ -96,31 +96,31 @@ namespace TelneRen.API.Common.Data.EMR
     /// </summary>
     public enum EmrTrackingActions
     {
-        VDT = (int)-2,
-        Unknown = (int)-1,
-        All = (int)0,
-        Received = (int)1,
-        NotificationQueued = (int)2,
-        NotificationSent = (int)3,
-        NotificationDelivered = (int)4,
-        NotificationResponded = (int)5,
-        Downloaded = (int)6,
-        Viewed = (int)7,
+        VDT = -2,
+        Unknown = -1,
+        All = 0,
+        Received = 1,
+        NotificationQueued = 2,
+        NotificationSent = 3,
+        NotificationDelivered = 4,
+        NotificationResponded = 5,
+        Downloaded = 6,
+        Viewed = 7,
 
-        ChartTransmitRequested = (int)8,
-        ChartTransmitted = (int)9,
+        ChartTransmitRequested = 8,
+        ChartTransmitted = 9,
 
-        LoggedIn = (int)10,
-        Registred = (int)11,
-        InvitationRequested = (int)12,
-        InvitationSent = (int)13,
-        InvitationRejected = (int)14,
+        LoggedIn = 10,
+        Registred = 11,
+        InvitationRequested = 12,
+        InvitationSent = 13,
+        InvitationRejected = 14,
 
-        Authorized = (int)15,
-        Suspended = (int)16,
+        Authorized = 15,
+        Suspended = 16,
 
-        Sent = (int)17,
-        Registration_Start = (int)18
+        Sent = 17,
+        Registration_Start = 18
     }
 
     /// <summary>
@@ -128,12 +128,12 @@ namespace TelneRen.API.Common.Data.EMR
     /// </summary>
     public enum EmrDocumentFormats
     {
-        Unknown = (int)-1,
-        BinaryFile = (int)1,
-        TextFile = (int)2,
-        Url = (int)3,
-        AtricleId = (int)4,
-        AAOArticleId = (int)5
+        Unknown = -1,
+        BinaryFile = 1,
+        TextFile = 2,
+        Url = 3,
+        AtricleId = 4,
+        AAOArticleId = 5
     }
 
     /// <summary>
@@ -142,9 +142,9 @@ namespace TelneRen.API.Common.Data.EMR
     public enum EmrEducationDocumentTypes
     {
         Unknown = -1,
-        EducationDocument = (int)3,
-        SmokingCessation = (int)9,
-        PreventativeCare = (int)10
+        EducationDocument = 3,
+        SmokingCessation = 9,
+        PreventativeCare = 10
     }
 
     /// <summary>
@@ -152,15 +152,15 @@ namespace TelneRen.API.Common.Data.EMR
     /// </summary>
     public enum SecureMessageTypes
     {
-        NotSpecified = (int)0,
-        GeneralQuestions = (int)1,
-        BillingQuestions = (int)2,
-        ChartCorrection = (int)3,
-        LasikInquiries = (int)4,
-        OpticalQuestions = (int)5,
-        MedicalQuestions = (int)6,
-        RxRefills = (int)7,
-        ClinicalMessages = (int)8
+        NotSpecified = 0,
+        GeneralQuestions = 1,
+        BillingQuestions = 2,
+        ChartCorrection = 3,
+        LasikInquiries = 4,
+        OpticalQuestions = 5,
+        MedicalQuestions = 6,
+        RxRefills = 7,
+        ClinicalMessages = 8
     }
 
     /// <summary>
@@ -168,19 +168,19 @@ namespace TelneRen.API.Common.Data.EMR
     /// </summary>
     public enum SecureMessageAccountTypes
     {
-        NotSpecified = (int)0,
-        Patient = (int)1,
-        Clerical = (int)2,
-        MedicalStaff = (int)3,
-        SharedAccount = (int)4,
-        ThirdParty = (int)5,
-        TempPatient = (int)11
+        NotSpecified = 0,
+        Patient = 1,
+        Clerical = 2,
+        MedicalStaff = 3,
+        SharedAccount = 4,
+        ThirdParty = 5,
+        TempPatient = 11
     }
 
     // This enumerator descrines how credentials  will be approved.
     public enum EmrCredentialTypes
     {
-        PortalCredentials = (int)0,
-        PracticeToken = (int)1
+        PortalCredentials = 0,
+        PracticeToken = 1
     }
 }
