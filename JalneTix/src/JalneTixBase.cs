@@ -107,7 +107,7 @@ namespace JalneTix
             {
                 // The value is discarded; the read is done only to refresh the token through the
                 // getter.
-                var newToken = this.securityToken;
+                _ = this.securityToken;
                 // If the login did not produce a valid token, apiResponse keeps the failed login
                 // response so callers can inspect the error.
                 if (!this.isTokenValid)

@@ -39,8 +39,7 @@ namespace JalneTix
                 return r;
             }
 
-            EvleviaResponse res = getTelneRenApiResponse(response, outputFormat);
-            return res;
+            return getTelneRenApiResponse(response, outputFormat);
         }
         public override EvleviaResponse executeApiCall(string securityToken, string functionName, string practiceid, string parameters, string outputFormat = "JSON")
         {
@@ -59,8 +58,7 @@ namespace JalneTix
                 return r;
             }
 
-            EvleviaResponse res = getTelneRenApiResponse(response, outputFormat);
-            return res;
+            return getTelneRenApiResponse(response, outputFormat);
 
         }
         public override EvleviaResponse keepTokenAlive(string securityToken, string userId, string password, string outputFormat = "JSON")
@@ -80,8 +78,7 @@ namespace JalneTix
                 return r;
             }
 
-            EvleviaResponse res = getTelneRenApiResponse(response, outputFormat);
-            return res;
+            return getTelneRenApiResponse(response, outputFormat);
         }
         public override EvleviaResponse invalidateToken(string securityToken, string userId, string password, string outputFormat = "JSON")
         {
@@ -100,8 +97,7 @@ namespace JalneTix
                 return r;
             }
 
-            EvleviaResponse res = getTelneRenApiResponse(response, outputFormat);
-            return res;
+            return getTelneRenApiResponse(response, outputFormat);
         }
     }
 }

@@ -56,8 +56,7 @@ namespace JalneTix
                 response.result.description = $"Unable to communicate with API. Error: {ex.Message}";
                 return response;
             }
-            EvleviaResponse res = getTelneRenApiResponse(rawResponse, outputFormat);
-            return res;
+            return getTelneRenApiResponse(rawResponse, outputFormat);
         }
         public override EvleviaResponse executeApiCall(string securityToken, string functionName, string practiceid, string parameters, string outputFormat = "JSON")
         {

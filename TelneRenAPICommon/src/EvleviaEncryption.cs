@@ -18,8 +18,7 @@ namespace TelneRen.API.Common
 
         public static string decryptPayload(string payload, string key1, string key2)
         {
-            string strPassword = phpDecrypt(payload, key1, key2);
-            return strPassword.Replace("\0", "");
+            return phpDecrypt(payload, key1, key2).Replace("\0", "");
         }
 
         public static byte[] aesEncrypt(byte[] bytesToBeEncrypted, byte[] passwordBytes, byte[] key2Bytes)
@@ -116,9 +115,7 @@ namespace TelneRen.API.Common
             cryptoStream.Close();
 
             // output the decrypted text by converting the decrypted data into string
-            var plainText = Encoding.UTF8.GetString(plainTextBytes, 0, decryptedByteCount);
-
-            return plainText;
+            return Encoding.UTF8.GetString(plainTextBytes, 0, decryptedByteCount);
         }
 
         public static string phpEncrypt(string plainText, string passPhrase, string saltValue)
@@ -159,9 +156,7 @@ namespace TelneRen.API.Common
             memoryStream.Close();
             cryptoStream.Close();
 
-            var cipherText = Convert.ToBase64String(cipherTextBytes);
-
-            return cipherText;
+            return Convert.ToBase64String(cipherTextBytes);
         }
 
         public static string encryptPayloadAes(string payload, string key1, string key2)

@@ -94,8 +94,7 @@ namespace TelneRen.API.Common
         {
             if (string.IsNullOrEmpty(str)) return null;
             int intVal = 0;
-            bool success = int.TryParse(str, out intVal);
-            if (success) return intVal;
+            if (int.TryParse(str, out intVal)) return intVal;
             return null;
         }
 
@@ -103,7 +102,7 @@ namespace TelneRen.API.Common
         {
             try
             {
-                int intVal = int.Parse(str);
+                int.Parse(str);
                 return true;
             }
             catch { return false;}
@@ -121,8 +120,7 @@ namespace TelneRen.API.Common
         public static bool apiIsValidDate(this string str)
         {
             DateTime testDate;
-            bool ret = DateTime.TryParse(str, out testDate);
-            return ret;
+            return DateTime.TryParse(str, out testDate);
         }
 
         public static bool apiIsValidBoolean(this string str)
@@ -162,7 +160,7 @@ namespace TelneRen.API.Common
             if (string.IsNullOrEmpty(guid)) return false;
             try
             {
-                Guid guidOutput = new Guid(guid);
+                new Guid(guid);
                 return true;
             }
             catch 

@@ -23,7 +23,7 @@ namespace TelneRen.API.Common
 
         public static string apiGenerateXml<T>(this T obj, bool omitHeader = false) where T : ISBASeriazable, new()
         {
-            using (var stringwriter = new MemoryStream())
+            using (var stream = new MemoryStream())
             {
                 var settings = new XmlWriterSettings
                 {
@@ -31,7 +31,7 @@ namespace TelneRen.API.Common
                     Indent = true,
                     OmitXmlDeclaration = omitHeader
                 };
-                using (var writer = XmlWriter.Create(stringwriter, settings))
+                using (var writer = XmlWriter.Create(stream, settings))
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(T));
                     var ns = new XmlSerializerNamespaces();
@@ -39,10 +39,9 @@ namespace TelneRen.API.Common
                     ns.Add(string.Empty, string.Empty);
                     serializer.Serialize(writer, obj, ns);
                 }
-                stringwriter.Seek(0, SeekOrigin.Begin);
-                StreamReader reader = new StreamReader(stringwriter);
-                string text = reader.ReadToEnd();
-                return text;
+                stream.Seek(0, SeekOrigin.Begin);
+                StreamReader reader = new StreamReader(stream);
+                return reader.ReadToEnd();
             }
         }
 

@@ -55,9 +55,7 @@ namespace TelneRen.API.Common.Data.EMR
             document.originalFileName = Path.GetFileName(fileInfo.FullName);
 
             // Unknown extensions fall back to application/octet-stream.
-            var mimeType = SelraRiaHelpers.getMimeTypeFromRegistry(externsion, "application/octet-stream");
-
-            document.mimeType = mimeType;
+            document.mimeType = SelraRiaHelpers.getMimeTypeFromRegistry(externsion, "application/octet-stream");
             // A null description falls back to the file name. An empty description is kept as it
             // is.
             document.documentName = description ?? document.originalFileName;

@@ -869,7 +869,7 @@ namespace TelneRenAPITester
                         config.outputFormat
                 );
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 Console.WriteLine("Unable to communicate with TelneRenAPI service");
                 return;
@@ -940,7 +940,7 @@ namespace TelneRenAPITester
                                 payload);
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         Console.WriteLine("Unable to communicate with TelneRenAPI service");
                         return;
@@ -1027,7 +1027,7 @@ namespace TelneRenAPITester
                                 xmlOutput = apiClient.executeAPICall(securityToken, "GetLocations", config.practiceId,
                                     config.outputFormat, payload);
                             }
-                            catch (Exception ex)
+                            catch (Exception)
                             {
                                 Console.WriteLine("Unable to communicate with TelneRenAPI service");
                                 return;
@@ -1178,11 +1178,9 @@ namespace TelneRenAPITester
         /// </summary>
         private static string getValidationLevel(int level)
         {
-            string result = level.ToString();
-            result = level == 2 ? "Error" :
+            return level == 2 ? "Error" :
                 level == 1 ? "Warning" :
-                level == 0 ? "OK" : result;
-            return result;
+                level == 0 ? "OK" : level.ToString();
         }
 
     }
