@@ -15,7 +15,7 @@ namespace JalneTix
         /// Starts at -1 so the first file gets sequence 000; it disambiguates entries written
         /// within the same millisecond.
         /// </summary>
-        protected int logGounter = -1;
+        protected int logCounter = -1;
 
         private TelneRenApiFileLogger()
         {
@@ -78,10 +78,10 @@ namespace JalneTix
             if (string.IsNullOrEmpty(logFolder))
                 return null;
 
-            logGounter++;
+            logCounter++;
             // Example: at 14:05:09.123 with the counter at 7 and logName " token ", this gives
             // "140509123-007-token.txt"; past 999 the counter just grows wider.
-            return $"{logFolder}{DateTime.Now.ToString( "HHmmssfff")}-{logGounter.ToString().PadLeft(3, '0')}-{logName.Trim()}.{format}";
+            return $"{logFolder}{DateTime.Now.ToString( "HHmmssfff")}-{logCounter.ToString().PadLeft(3, '0')}-{logName.Trim()}.{format}";
         }
     }
 }

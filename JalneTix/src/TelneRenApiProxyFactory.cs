@@ -12,10 +12,10 @@ namespace JalneTix
             if (!string.IsNullOrEmpty(serviceUrl) && serviceUrl.ToLower().StartsWith("http"))
             {
                 // all evlevia api functions are available via https
-                string sbMessageFormat = ConfigurationManager.AppSettings["SELRARIA.Protocol"];
+                string protocol = ConfigurationManager.AppSettings["SELRARIA.Protocol"];
                 // The SELRARIA.Protocol setting "http" in any case selects plain form POST; any other
                 // value or no setting selects SOAP.
-                if (!string.IsNullOrEmpty(sbMessageFormat) && string.Equals(sbMessageFormat, "http", StringComparison.InvariantCultureIgnoreCase))
+                if (!string.IsNullOrEmpty(protocol) && string.Equals(protocol, "http", StringComparison.InvariantCultureIgnoreCase))
                 return new TelneRenApiHttpProxy( serviceUrl);
 
                 return new TelneRenApiWebProxy(serviceUrl);

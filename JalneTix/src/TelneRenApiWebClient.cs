@@ -70,17 +70,17 @@ namespace JalneTix
         {
             // An empty request means a parameterless function. Such a call is neither logged,
             // encrypted nor hashed, and the plain token is sent instead.
-            bool loggingRequests = !string.IsNullOrEmpty(rawRequest);
+            bool hasRequest = !string.IsNullOrEmpty(rawRequest);
             // The request is logged before encryption, so the log keeps the readable form.
-            if (loggingRequests) logger.createLog(string.Format("{0}-Request", functionName), rawRequest);
-            if (loggingRequests && encryptionRequired)
+            if (hasRequest) logger.createLog(string.Format("{0}-Request", functionName), rawRequest);
+            if (hasRequest && encryptionRequired)
             {
                 // Encryption must come before hashing so the hash covers the bytes actually sent.
                 // The security token takes part in the encryption, so setToken has to run first.
                 rawRequest = EvleviaEncryption.encryptPayload(rawRequest, encKey, securityToken);
                 logger.createLog(string.Format("{0}-Request Encrypted", functionName), rawRequest);
             }
-            if (generateHash && hashSupported && loggingRequests)
+            if (generateHash && hashSupported && hasRequest)
             {
                 // The token and the hash of the request travel together as one JSON object in the
                 // token slot of the call.

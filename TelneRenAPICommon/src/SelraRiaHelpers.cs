@@ -140,10 +140,10 @@ namespace TelneRen.API.Common
             return false;
         }
 
-        public static string getMimeTypeFromRegistry(string fnn, string defaulMime = "application/unknown")
+        public static string getMimeTypeFromRegistry(string fileName, string defaulMime = "application/unknown")
         {
             string kind = defaulMime;
-            string extension = ((fnn.IndexOf(".") == -1) ? "." + fnn.Trim() : System.IO.Path.GetExtension(fnn)).ToLower();
+            string extension = ((fileName.IndexOf(".") == -1) ? "." + fileName.Trim() : System.IO.Path.GetExtension(fileName)).ToLower();
             using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(extension))
             {
                 if (key != null)

@@ -47,22 +47,22 @@ namespace TelneRen.API.Common.Data.EMR
             var document = new EvleviaEducationalDocument();
             // The extension is lower-cased, so ".TXT" and ".txt" pick the same mime type and the
             // same case below.
-            var externsion = SelraRiaHelpers.apiEmptyIfNull(Path.GetExtension(fileInfo.FullName)).ToLower();
+            var extension = SelraRiaHelpers.apiEmptyIfNull(Path.GetExtension(fileInfo.FullName)).ToLower();
 
-            if (string.IsNullOrEmpty(externsion))
+            if (string.IsNullOrEmpty(extension))
                 return null;
 
             document.originalFileName = Path.GetFileName(fileInfo.FullName);
 
             // Unknown extensions fall back to application/octet-stream.
-            document.mimeType = SelraRiaHelpers.getMimeTypeFromRegistry(externsion, "application/octet-stream");
+            document.mimeType = SelraRiaHelpers.getMimeTypeFromRegistry(extension, "application/octet-stream");
             // A null description falls back to the file name. An empty description is kept as it
             // is.
             document.documentName = description ?? document.originalFileName;
 
             // Only the listed extensions are read as text. Anything else is read as bytes and
             // base64 encoded.
-            switch (externsion)
+            switch (extension)
             {
                 case ".txt":
                 case ".rtf":

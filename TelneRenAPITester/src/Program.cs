@@ -93,7 +93,7 @@ namespace TelneRenAPITester
                                 postPatientChartExample(apiCaller);
                                 break;
                             case "postpatientclinicalsummary":
-                                postPatientClincalSummaryExample(apiCaller);
+                                postPatientClinicalSummaryExample(apiCaller);
                                 break;
                             case "posteducationaldocuments":
                                 postEducationalDocumentExample(apiCaller);
@@ -105,10 +105,10 @@ namespace TelneRenAPITester
                                 postPatientLoginExample(apiCaller);
                                 break;
                             case "postpatienttoken":
-                                postPatientTokenExamle(apiCaller);
+                                postPatientTokenExample(apiCaller);
                                 break;
                             case "postpatienttokensms":
-                                postPatientTokenExamleSMS(apiCaller);
+                                postPatientTokenExampleSMS(apiCaller);
                                 break;
                             case "postmessagestopatient":
                                 postMessagesToPatientExample(apiCaller);
@@ -152,7 +152,7 @@ namespace TelneRenAPITester
         /// Post not patient login but phone number and let the EMR send him SMS
         /// </summary>
         /// <param name="apiCaller"></param>
-        private static void postPatientTokenExamleSMS(IJalneTix apiCaller)
+        private static void postPatientTokenExampleSMS(IJalneTix apiCaller)
         {
             Console.WriteLine();
             var postData = new EvleviaPostPatientCredentialsRequest()
@@ -191,7 +191,7 @@ namespace TelneRenAPITester
             }
         }
 
-        private static void postPatientTokenExamle(IJalneTix apiCaller)
+        private static void postPatientTokenExample(IJalneTix apiCaller)
         {
             Console.WriteLine();
             var postData = new EvleviaPostPatientCredentialsRequest()
@@ -663,7 +663,7 @@ namespace TelneRenAPITester
 
         }
 
-        private static void postPatientClincalSummaryExample(IJalneTix apiCaller)
+        private static void postPatientClinicalSummaryExample(IJalneTix apiCaller)
         {
             Console.WriteLine();
             var postData = new EvleviaPostClinicalSummaryRequest();
@@ -850,7 +850,7 @@ namespace TelneRenAPITester
 
         private static void directExample()
         {
-            string  payload=null, securityToken=null, xmlOutput = null;
+            string  payload=null, securityToken=null, rawResponse = null;
             EvleviaResponse response = null;
             bool isEncrypted = false;
             ApiConfiguration config = ApiConfiguration.getConfiguration();
@@ -931,12 +931,12 @@ namespace TelneRenAPITester
                             // When hashing is on, the token is sent as a JSON object holding both
                             // the token and the payload hash instead of the bare token string.
                             var sendToken = tokenHashed.apiGenerateJson(true);
-                            xmlOutput = apiClient.executeAPICall(sendToken, "GetMU2Metrics", config.practiceId, config.outputFormat,
+                            rawResponse = apiClient.executeAPICall(sendToken, "GetMU2Metrics", config.practiceId, config.outputFormat,
                                 payload);
                         }   
                         else
                         {
-                            xmlOutput = apiClient.executeAPICall(securityToken, "GetMU2Metrics", config.practiceId, config.outputFormat,
+                            rawResponse = apiClient.executeAPICall(securityToken, "GetMU2Metrics", config.practiceId, config.outputFormat,
                                 payload);
                         }
                     }
@@ -945,13 +945,13 @@ namespace TelneRenAPITester
                         Console.WriteLine("Unable to communicate with TelneRenAPI service");
                         return;
                     }
-                    if (string.IsNullOrEmpty(xmlOutput))
+                    if (string.IsNullOrEmpty(rawResponse))
                     {
                         Console.WriteLine("Unable to communicate with TelneRenAPI service");
                     }
                     else
                     {
-                        response = getTelneRenApiResponse(xmlOutput);
+                        response = getTelneRenApiResponse(rawResponse);
                         // check result availability
                         if (response.result.value != "0")
                         {
@@ -1024,7 +1024,7 @@ namespace TelneRenAPITester
                             payload = null; // no payload for GetLocations callback
                             try
                             {
-                                xmlOutput = apiClient.executeAPICall(securityToken, "GetLocations", config.practiceId,
+                                rawResponse = apiClient.executeAPICall(securityToken, "GetLocations", config.practiceId,
                                     config.outputFormat, payload);
                             }
                             catch (Exception)
@@ -1032,13 +1032,13 @@ namespace TelneRenAPITester
                                 Console.WriteLine("Unable to communicate with TelneRenAPI service");
                                 return;
                             }
-                            if (string.IsNullOrEmpty(xmlOutput))
+                            if (string.IsNullOrEmpty(rawResponse))
                             {
                                 Console.WriteLine("Unable to communicate with TelneRenAPI service");
                             }
                             else
                             {
-                                response = getTelneRenApiResponse(xmlOutput);
+                                response = getTelneRenApiResponse(rawResponse);
                                 // check result availability
                                 if (response.result.value != "0")
                                 {
