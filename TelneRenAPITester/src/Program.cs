@@ -775,7 +775,7 @@ namespace TelneRenAPITester
                 messageId = Guid.NewGuid().ToString(),
                 patientId = testPatientId,
                 providerId = testProviderId,
-                messageTypeId = 1,
+                messageType = SecureMessageTypes.GeneralQuestions,
                 createdTime = DateTime.Now.AddYears(-1).AddDays(17).ToString(),
                 subject = "Message from doctor",
                 messageBody = string.Format("{0}, {1} Attached please find out some documents for you. {2}. Thanks.",
